@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Data.SqlServerCe;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ObviVo
+{
+    /// <summary>
+    /// Dialog for one connection-string keyword: the user picks one of the offered builder properties and
+    /// gives a value in an input that fits the property's type.
+    /// </summary>
+    public partial class AddAndEditKeyValues_ConnectionString : Form
+    {
+        private readonly Type _builderType;
+        /// <summary>
+        /// Property name to display name of each offered keyword.
+        /// </summary>
+        private readonly Dictionary<string, string> _settings;
+        private Control _valueInput;
+
+        public AddAndEditKeyValues_ConnectionString(bool isSql, Dictionary<string, string> settings, bool edit)
+        {
+            InitializeComponent();
+
+            _builderType = isSql ? typeof(SqlConnectionStringBuilder) : typeof(SqlCeConnectionStringBuilder);
+            _settings = settings;
+            _valueInput = tbValue;
+
+            cbKey.Items.AddRange(settings.Values.ToArray());
+
+            if (edit)
+            {
+                Text = "Edit connectionstring";
+            }
+        }
+
+        /// <summary>
+        /// The keyword under which the builder stores the property, e.g. User ID for UserID. Setting the
+        /// property to its own default makes the builder add that keyword.
+        /// </summary>
+        public static string GetKeyword(Type builderType, string propertyName)
+        {
+            var builder = (DbConnectionStringBuilder)Activator.CreateInstance(builderType);
+            var property = builderType.GetProperty(propertyName);
+
+            property.SetValue(builder, property.GetValue(builder));
+
+            return builder.Keys.Cast<string>().First();
+        }
+
+        /// <summary>
+        /// Preselects the row's keyword and value for an edit. A required keyword stays fixed.
+        /// </summary>
+        public void ShowCurrentValues(string key, string value, bool required)
+        {
+            cbKey.SelectedItem = _settings.Where(s => GetKeyword(_builderType, s.Key).Equals(key, StringComparison.OrdinalIgnoreCase)).Select(s => s.Value).FirstOrDefault();
+
+            if (_valueInput == cbValue)
+            {
+                cbValue.SelectedItem = cbValue.Items.Cast<string>().FirstOrDefault(i => i.Equals(value, StringComparison.OrdinalIgnoreCase));
+            }
+            else
+            {
+                _valueInput.Text = value;
+            }
+
+            cbKey.Enabled = !required;
+        }
+
+        public string GetKey()
+        {
+            return GetKeyword(_builderType, SelectedProperty());
+        }
+
+        public string GetValue(string key)
+        {
+            return _valueInput.Text;
+        }
+
+        private string SelectedProperty()
+        {
+            return _settings.First(s => s.Value == (string)cbKey.SelectedItem).Key;
+        }
+
+        /// <summary>
+        /// True/False for a Boolean, the names of an enum, a number for an Int32, and text otherwise.
+        /// </summary>
+        private void cbKey_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var type = _builderType.GetProperty(SelectedProperty()).PropertyType;
+
+            _valueInput.Visible = false;
+
+            if (type == typeof(bool) || type.IsEnum)
+            {
+                cbValue.Items.Clear();
+                cbValue.Items.AddRange(type == typeof(bool) ? new[] { "True", "False" } : Enum.GetNames(type));
+                cbValue.SelectedIndex = 0;
+                _valueInput = cbValue;
+            }
+            else if (type == typeof(int))
+            {
+                _valueInput = nudValue;
+            }
+            else
+            {
+                tbValue.UseSystemPasswordChar = SelectedProperty() == "Password";
+                _valueInput = tbValue;
+            }
+
+            _valueInput.Visible = true;
+        }
+
+        /// <summary>
+        /// Without a chosen keyword the dialog hides with DialogResult.None, and the caller shows it again.
+        /// </summary>
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            if (cbKey.SelectedItem == null)
+            {
+                DialogResult = DialogResult.None;
+                Hide();
+                return;
+            }
+
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
