@@ -1132,6 +1132,9 @@ namespace ObviVo
         /// </summary>
         private void EncryptAndSaveConnectionString(Configuration config)
         {
+            // Mono's Save writes a section that was read but not modified as nothing, so the file is
+            // opened again and only its connectionStrings section is read.
+            config = Init(config.FilePath);
             var section = config.GetSection("connectionStrings") as ConnectionStringsSection;
 
             if (section != null)
@@ -1139,6 +1142,9 @@ namespace ObviVo
                 if (!section.SectionInformation.IsProtected)
                 {
                     section.SectionInformation.ProtectSection("DataProtectionConfigurationProvider");
+                    // Mono writes a protected section only when it is modified, and else leaves the file
+                    // without it. Assigning the entry to itself marks it modified. Windows writes the same.
+                    section.ConnectionStrings[_name].ConnectionString = section.ConnectionStrings[_name].ConnectionString;
                     config.Save();
                 }
             }
