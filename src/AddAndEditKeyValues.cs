@@ -39,14 +39,12 @@ namespace ObviVo
         }
 
         /// <summary>
-        /// An empty key hides the dialog with DialogResult.None, and the caller shows it again.
+        /// An empty key leaves the dialog open with DialogResult.None, so nothing is added.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (tbKey.Text.Trim() == string.Empty)
             {
-                DialogResult = DialogResult.None;
-                Hide();
                 return;
             }
 

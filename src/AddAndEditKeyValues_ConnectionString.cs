@@ -115,14 +115,12 @@ namespace ObviVo
         }
 
         /// <summary>
-        /// Without a chosen keyword the dialog hides with DialogResult.None, and the caller shows it again.
+        /// Without a chosen keyword the dialog stays open with DialogResult.None.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (cbKey.SelectedItem == null)
             {
-                DialogResult = DialogResult.None;
-                Hide();
                 return;
             }
 

@@ -7,15 +7,25 @@ namespace ObviVo
     static class Program
     {
         /// <summary>
-        /// Usage: ConfigEditor.exe &lt;service config path&gt; &lt;website config path&gt;. A path whose file
-        /// does not exist hands null text, which hides its tab.
+        /// Usage: ConfigEditor.exe &lt;service config path&gt; &lt;website config path&gt;.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new ConfigEditor(args[0], args[1], File.Exists(args[0]) ? File.ReadAllText(args[0]) : null, File.Exists(args[1]) ? File.ReadAllText(args[1]) : null));
+            Application.Run(Open(args[0], args[1]));
+        }
+
+        /// <summary>
+        /// Hands each file's text with its path to the editor. A path whose file does not exist hands null
+        /// text, which hides its tab.
+        /// </summary>
+        internal static ConfigEditor Open(string configServiceFilePath, string configWebsiteFilePath)
+        {
+            return new ConfigEditor(configServiceFilePath, configWebsiteFilePath,
+                                    File.Exists(configServiceFilePath) ? File.ReadAllText(configServiceFilePath) : null,
+                                    File.Exists(configWebsiteFilePath) ? File.ReadAllText(configWebsiteFilePath) : null);
         }
     }
 }

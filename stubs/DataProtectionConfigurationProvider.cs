@@ -22,7 +22,7 @@ namespace System.Configuration
 
         public override XmlNode Decrypt(XmlNode encryptedNode)
         {
-            var cipher = Convert.FromBase64String(encryptedNode.SelectSingleNode("CipherData/CipherValue").InnerText);
+            var cipher = Convert.FromBase64String(encryptedNode.SelectSingleNode("//CipherValue").InnerText);
 
             var doc = new XmlDocument { PreserveWhitespace = true };
             doc.LoadXml(Encoding.UTF8.GetString(ProtectedData.Unprotect(cipher, null, DataProtectionScope.LocalMachine)));
