@@ -4,6 +4,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace ObviVo
@@ -38,17 +39,25 @@ namespace ObviVo
         }
 
         /// <summary>
-        /// The keyword under which the builder stores the property, e.g. User ID for UserID. Setting the
-        /// property to its own default makes the builder add that keyword.
+        /// The keyword under which the builder stores the property, e.g. User ID for UserID: setting the
+        /// property to its own default puts that keyword into the builder's connection string. A property
+        /// that the builder does not implement or store (Mono has a few) keeps its name.
         /// </summary>
         public static string GetKeyword(Type builderType, string propertyName)
         {
             var builder = (DbConnectionStringBuilder)Activator.CreateInstance(builderType);
             var property = builderType.GetProperty(propertyName);
 
-            property.SetValue(builder, property.GetValue(builder));
+            try
+            {
+                property.SetValue(builder, property.GetValue(builder));
+            }
+            catch (TargetInvocationException)
+            {
+                return propertyName;
+            }
 
-            return builder.Keys.Cast<string>().First();
+            return builder.ConnectionString == string.Empty ? propertyName : builder.ConnectionString.Split('=')[0];
         }
 
         /// <summary>

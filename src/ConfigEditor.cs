@@ -1959,7 +1959,9 @@ namespace ObviVo
                                 {
                                     if (property.DeclaringType.Name.Equals("SqlConnectionStringBuilder"))
                                     {
-                                        string displayName = property.Name;
+                                        // Mono's builder properties carry no DisplayName, and then the
+                                        // builder's own keyword is the name shown in the grid.
+                                        string displayName = AddAndEditKeyValues_ConnectionString.GetKeyword(typeof(SqlConnectionStringBuilder), property.Name);
 
                                         if (property.GetCustomAttributes(typeof(DisplayNameAttribute), true).Length > 0)
                                         {
