@@ -2019,11 +2019,16 @@ namespace ObviVo
         #region Menustrip methods
 
         /// <summary>
-        /// Saves without the cross-tab warnings and without loading the website tab first.
+        /// Saves without the cross-tab warnings. Like the Save button, it loads the website tab and stores the
+        /// selected tab's XML first, so both files are written from current data.
         /// </summary>
         private void tsmiSave_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
+
+            FillSecondTab();
+
+            LinkCurrentConfig();
 
             var serviceSaved = SaveNewConfigService();
             var websiteSaved = SaveNewConfigWebsite();
@@ -2070,6 +2075,8 @@ namespace ObviVo
                     tbConfig.SelectedIndex = 1;
                     tbConfig.SelectedIndex = 0;
                 }
+
+                LinkCurrentConfig();
 
                 if (_configServiceAvailable && _configWebsiteAvailable && !UsernameFromServiceAndWebsiteAreEqual())
                 {
