@@ -65,7 +65,7 @@ namespace ObviVo
         /// </summary>
         public void ShowCurrentValues(string key, string value, bool required)
         {
-            cbKey.SelectedItem = _settings.Where(s => GetKeyword(_builderType, s.Key).Equals(key, StringComparison.OrdinalIgnoreCase)).Select(s => s.Value).FirstOrDefault();
+            cbKey.SelectedItem = _settings.Values.FirstOrDefault(k => k.Equals(key, StringComparison.OrdinalIgnoreCase));
 
             if (_valueInput == cbValue)
             {
@@ -79,9 +79,13 @@ namespace ObviVo
             cbKey.Enabled = !required;
         }
 
+        /// <summary>
+        /// The offered names are the builder's keywords: its DisplayName, or on Mono the keyword that
+        /// FillConnectionStringProperties takes from GetKeyword.
+        /// </summary>
         public string GetKey()
         {
-            return GetKeyword(_builderType, SelectedProperty());
+            return (string)cbKey.SelectedItem;
         }
 
         public string GetValue(string key)
