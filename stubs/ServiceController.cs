@@ -37,7 +37,11 @@ namespace System.ServiceProcess
 
         public ServiceControllerStatus Status
         {
-            get { return ProcessId() > 0 && Directory.Exists("/proc/" + ProcessId()) ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped; }
+            get
+            {
+                var id = ProcessId();
+                return id > 0 && Directory.Exists("/proc/" + id) ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+            }
         }
 
         public static ServiceController[] GetServices()
