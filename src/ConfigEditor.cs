@@ -41,8 +41,8 @@ namespace ObviVo
         private string _sqlServerPasswordService;
         private string _sqlServerPasswordWebsite;
         /// <summary>
-        /// Null until a connection string has been read. _isSql holds the result of the most recent
-        /// read, whichever tab it came from.
+        /// Null until a connection string has been read. _isSql holds the flag of the selected tab,
+        /// and _isSqlWebsite and _isSQLService hold each tab's own.
         /// </summary>
         private bool? _isSql;
         private bool? _isSqlWebsite;
@@ -528,6 +528,7 @@ namespace ObviVo
                         _isSQLService = _isSql;
                     }
 
+                    _isSql = _isSQLService;
                     _dgvConnectionStrings = dgvConnectionstringService;
                     _dicDefaultAppSettings = dicDefaultAppSettingsService;
 
@@ -545,6 +546,7 @@ namespace ObviVo
                         _isSqlWebsite = _isSql;
                     }
 
+                    _isSql = _isSqlWebsite;
                     _dgvConnectionStrings = dgvConnectionstringWebsite;
                     _dicDefaultAppSettings = dicDefaultAppSettingsWebsite;
 
@@ -647,7 +649,7 @@ namespace ObviVo
             CheckRequiredConnectionstringKeys();
             CheckRequiredAppSettingsKeys();
 
-            if (_configServiceAvailable && EncyptAndSaveConnectionstring(_configServiceFilePath, dgvConnectionstringService, _isSql, _sqlServerPasswordService))
+            if (_configServiceAvailable && EncyptAndSaveConnectionstring(_configServiceFilePath, dgvConnectionstringService, _isSQLService, _sqlServerPasswordService))
             {
                 GetEncryptedConnectionstringAndSaveConfig(_configServiceFilePath, _configServiceToUse);
                 // The baseline moves only on success, so a failed save still counts as unsaved on
@@ -666,7 +668,7 @@ namespace ObviVo
             CheckRequiredConnectionstringKeys();
             CheckRequiredAppSettingsKeys();
 
-            if (_configWebsiteAvailable && EncyptAndSaveConnectionstring(_configWebsiteFilePath, dgvConnectionstringWebsite, _isSql, _sqlServerPasswordWebsite))
+            if (_configWebsiteAvailable && EncyptAndSaveConnectionstring(_configWebsiteFilePath, dgvConnectionstringWebsite, _isSqlWebsite, _sqlServerPasswordWebsite))
             {
                 GetEncryptedConnectionstringAndSaveConfig(_configWebsiteFilePath, _configWebsiteToUse);
                 _configWebsiteOnDisk = _configWebsiteToUse;
@@ -1160,8 +1162,9 @@ namespace ObviVo
             // sides of the comparison are plain text.
             var sqlconnectionstringToCompareService = tbConfig.TabPages.ContainsKey("tpService") ? Init(_configServiceFilePath).ConnectionStrings.ConnectionStrings["ralvorix"].ConnectionString : string.Empty;
             var sqlconnectionstringToCompareWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? Init(_configWebsiteFilePath).ConnectionStrings.ConnectionStrings["ralvorix"].ConnectionString : string.Empty;
-            var sqlconnectionstringToUseService = tbConfig.TabPages.ContainsKey("tpService")  ? _isSql.Value ? GetNewConnectionStringSQL(dgvConnectionstringService, _sqlServerPasswordService) : GetNewConnectionStringSQLCE(dgvConnectionstringService) : string.Empty;
-            var sqlconnectionstringToUseWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? _isSql.Value ? GetNewConnectionStringSQL(dgvConnectionstringWebsite, _sqlServerPasswordWebsite) : GetNewConnectionStringSQLCE(dgvConnectionstringWebsite) : string.Empty;
+            var sqlconnectionstringToUseService = tbConfig.TabPages.ContainsKey("tpService")  ? _isSQLService.Value ? GetNewConnectionStringSQL(dgvConnectionstringService, _sqlServerPasswordService) : GetNewConnectionStringSQLCE(dgvConnectionstringService) : string.Empty;
+            // A website tab never opened has no flag yet, and its empty grid gives an empty string.
+            var sqlconnectionstringToUseWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? _isSqlWebsite.GetValueOrDefault() ? GetNewConnectionStringSQL(dgvConnectionstringWebsite, _sqlServerPasswordWebsite) : GetNewConnectionStringSQLCE(dgvConnectionstringWebsite) : string.Empty;
 
             // The selected tab's live XML is stored first, so its own edits are part of the
             // comparison.

@@ -5,6 +5,7 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using Xunit;
 using static ObviVo.Tests.Editor;
+using static ObviVo.Tests.SqlServerTests;
 
 namespace ObviVo.Tests
 {
@@ -60,6 +61,23 @@ namespace ObviVo.Tests
                 Assert.Equal("The new configuration files are saved.\n\nThe service should be restarted manually.", boxes[1]);
                 AssertSaved(editor.ServicePath, CompactString, "<add key=\"Timeout\" value=\"5\" />");
                 AssertSaved(editor.WebsitePath, OtherCompactString, "<add key=\"HdUpdateThread\" value=\"1\" />");
+            }
+        }
+
+        [Fact]
+        public void J11_EachFileIsSavedAndComparedOnCloseWithItsOwnProvider()
+        {
+            using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), Config(CompactString, Compact)))
+            {
+                editor.Press("btnSave", Reply(DialogResult.Yes), Reply(DialogResult.OK));
+
+                Assert.Equal("The new configuration files are saved.\n\nThe service should be restarted manually.", editor.Boxes[1]);
+                Assert.Equal(SqlClient, ConfigEditor.Init(editor.ServicePath).ConnectionStrings.ConnectionStrings["ralvorix"].ProviderName);
+                Assert.Equal(Compact, ConfigEditor.Init(editor.WebsitePath).ConnectionStrings.ConnectionStrings["ralvorix"].ProviderName);
+                AssertSaved(editor.WebsitePath, CompactString, "<add key=\"HdUpdateThread\" value=\"1\" />");
+
+                var boxes = editor.Answer(() => editor.Form.Close(), Reply(DialogResult.OK));
+                Assert.Equal("Don't forget to restart your service manually.", Assert.Single(boxes));
             }
         }
 
