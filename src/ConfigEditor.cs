@@ -256,7 +256,9 @@ namespace ObviVo
         {
             Cursor = Cursors.WaitCursor;
 
-            var result = DialogResult.None;
+            // Without the service there is nothing to confirm: the configs are saved and a manual
+            // restart is reported.
+            var result = DialogResult.Yes;
 
             if (_ralvorixserviceAvailable)
             {
@@ -922,12 +924,16 @@ namespace ObviVo
         {
             try
             {
-                var con = new SqlConnection(connectionString);
-                con.Open();
+                using (var con = new SqlConnection(connectionString))
+                {
+                    con.Open();
 
-                var cmd = con.CreateCommand();
-                cmd.CommandText = "SELECT COUNT(*) from information_schema.tables";
-                cmd.ExecuteNonQuery();
+                    using (var cmd = con.CreateCommand())
+                    {
+                        cmd.CommandText = "SELECT COUNT(*) from information_schema.tables";
+                        cmd.ExecuteNonQuery();
+                    }
+                }
             }
             catch (Exception ex)
             {
