@@ -686,10 +686,10 @@ namespace ObviVo
         /// tab's edited XML and then overwrites the file with the result. Called before that step,
         /// it would copy whatever section the file held previously.
         /// </summary>
-        private void GetEncryptedConnectionstringAndSaveConfig(string _configFilePath, string configToUse)
+        private void GetEncryptedConnectionstringAndSaveConfig(string configFilePath, string configToUse)
         {
             // Get encrypted connectionstring and give to new config
-            var file = File.ReadAllText(_configFilePath);
+            var file = File.ReadAllText(configFilePath);
             var configSecureConnectionString = LoadCurrentConfig(file).SelectSingleNode("configuration/connectionStrings");
 
             var xmlsave = LoadCurrentConfig(configToUse);
@@ -710,7 +710,7 @@ namespace ObviVo
                 configSecureConnectionStringToSave.Attributes.SetNamedItem(xmlAttribute);
             }
 
-            using (TextWriter xwFile = new StreamWriter(_configFilePath, false, Encoding.UTF8))
+            using (TextWriter xwFile = new StreamWriter(configFilePath, false, Encoding.UTF8))
             {
                 xmlsave.Save(xwFile);
             }
@@ -721,26 +721,26 @@ namespace ObviVo
         /// provider is SqlClient. Only after that does it protect and save the section. A failed
         /// test returns false before anything is written, so the file keeps its previous content.
         /// </summary>
-        private bool EncyptAndSaveConnectionstring(string _configFilePath, DataGridView dgvConnectionString, bool? _isSql, string _sqlServerPassword)
+        private bool EncyptAndSaveConnectionstring(string configFilePath, DataGridView dgvConnectionString, bool? isSql, string sqlServerPassword)
         {
-            var config = Init(_configFilePath);
+            var config = Init(configFilePath);
 
             // The provider name follows the flag. The .Value reads below need the flag to hold a
             // value.
-            if (_isSql.HasValue && _isSql.Value)
+            if (isSql.HasValue && isSql.Value)
             {
                 config.ConnectionStrings.ConnectionStrings[_name].ProviderName = "System.Data.SqlClient";
             }
-            else if (_isSql.HasValue && !_isSql.Value)
+            else if (isSql.HasValue && !isSql.Value)
             {
                 config.ConnectionStrings.ConnectionStrings[_name].ProviderName = "System.Data.SqlServerCe.4.0";
             }
 
             var sqlConnectionString = string.Empty;
 
-            if (_isSql.Value)
+            if (isSql.Value)
             {
-                sqlConnectionString = GetNewConnectionStringSQL(dgvConnectionString, _sqlServerPassword);
+                sqlConnectionString = GetNewConnectionStringSQL(dgvConnectionString, sqlServerPassword);
             }
             else
             {
@@ -751,7 +751,7 @@ namespace ObviVo
 
             // Compact connection strings are never tested. Only SqlClient strings open a
             // connection.
-            if (_isSql.Value && !ValidateConnectionString(sqlConnectionString))
+            if (isSql.Value && !ValidateConnectionString(sqlConnectionString))
             {
                 return false;
             }
@@ -769,7 +769,7 @@ namespace ObviVo
             return true;
         }
 
-        private string GetNewConnectionStringSQL(DataGridView dgvConnectionString, string _sqlServerPassword)
+        private string GetNewConnectionStringSQL(DataGridView dgvConnectionString, string sqlServerPassword)
         {
             var sqlConnectionStringBuilder = new SqlConnectionStringBuilder();
 
@@ -784,7 +784,7 @@ namespace ObviVo
                 // so every grid key must be a valid keyword.
                 if (key.ToLower().Equals("password"))
                 {
-                    sqlConnectionStringBuilder.Add(key, _sqlServerPassword);
+                    sqlConnectionStringBuilder.Add(key, sqlServerPassword);
                 }
                 else
                 {
@@ -872,7 +872,7 @@ namespace ObviVo
         /// Reads the named entry into dgv and sets isSql from its provider. A missing entry returns
         /// with dgv and isSql untouched.
         /// </summary>
-        private void GetConnectionStringSection(Configuration config, DataGridView dgv, ref bool? _isSql, bool isService = false)
+        private void GetConnectionStringSection(Configuration config, DataGridView dgv, ref bool? isSql, bool isService = false)
         {
             // Must match _name, which is used when saving.
             const string name = "ralvorix";
@@ -886,11 +886,11 @@ namespace ObviVo
 
             // Compared case-insensitively. Any provider other than SqlClient is treated as SQL
             // Server Compact.
-            _isSql = connectionStringSettings.ProviderName.ToLowerInvariant() == "system.data.sqlclient";
+            isSql = connectionStringSettings.ProviderName.ToLowerInvariant() == "system.data.sqlclient";
 
             dgv.Rows.Clear();
 
-            if (_isSql.Value)
+            if (isSql.Value)
             {
                 // The test result is ignored. A failing connection only shows a message, and the
                 // grid is still filled.
@@ -1876,7 +1876,7 @@ namespace ObviVo
             }
         }
 
-        private XmlDocument LoadCurrentConfig(string _newConfig)
+        private XmlDocument LoadCurrentConfig(string configXml)
         {
             var newConfig = new XmlDocument();
             // With no resolver, DTDs and external entities in the text are not fetched.
@@ -1884,7 +1884,7 @@ namespace ObviVo
 
             try
             {
-                newConfig.LoadXml(_newConfig);
+                newConfig.LoadXml(configXml);
             }
             catch (Exception ex)
             {
