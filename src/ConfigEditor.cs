@@ -1393,19 +1393,19 @@ namespace ObviVo
             {
                 var cell = dgv.SelectedCells;
 
-                var dgvSelectedCell = false;
+                var required = false;
                 var dgvSelectedKey = cell[0].Value.ToString();
 
                 foreach (var defaultValue in dicList)
                 {
                     if (dgvSelectedKey.ToLower().Equals(defaultValue.Key.ToLower()))
                     {
-                        dgvSelectedCell = true;
+                        required = true;
                         break;
                     }
                 }
 
-                editForm.ShowCurrentValues(dgvSelectedKey, cell[1].Value.ToString(), dgvSelectedCell);
+                editForm.ShowCurrentValues(dgvSelectedKey, cell[1].Value.ToString(), required);
 
                 DialogResult dialogResult;
                 do
@@ -1523,19 +1523,19 @@ namespace ObviVo
 
             using (var editForm = new AddAndEditKeyValues_ConnectionString(_isSql.Value, dicSettings, true))
             {
-                var dgvSelectedCell = false;
+                var required = false;
                 var dgvSelectedKey = cell[0].Value.ToString();
 
                 foreach (var defaultValue in dicList)
                 {
                     if (dgvSelectedKey.ToLower().Equals(defaultValue.Key.ToLower()))
                     {
-                        dgvSelectedCell = true;
+                        required = true;
                         break;
                     }
                 }
 
-                editForm.ShowCurrentValues(dgvSelectedKey, cell[1].Value.ToString(), dgvSelectedCell);
+                editForm.ShowCurrentValues(dgvSelectedKey, cell[1].Value.ToString(), required);
 
                 DialogResult dialogResult;
 
