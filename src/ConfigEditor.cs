@@ -1051,9 +1051,9 @@ namespace ObviVo
 
             _dgvAppSettings.Rows.Clear();
 
-            foreach (var key in appSettingsSection.Settings)
+            foreach (KeyValueConfigurationElement key in appSettingsSection.Settings)
             {
-                FillDataGridView(_dgvAppSettings, new KeyValuePair<string, string>(((KeyValueConfigurationElement)key).Key, ((KeyValueConfigurationElement)key).Value));
+                FillDataGridView(_dgvAppSettings, new KeyValuePair<string, string>(key.Key, key.Value));
             }
 
             CheckRequiredAppSettingsKeys();
@@ -1579,14 +1579,13 @@ namespace ObviVo
                             // when the string is rebuilt.
                             if (key.ToLower().Equals("password"))
                             {
-                                var correctedPassword = value;
                                 if (tbConfig.SelectedTab.Text.ToLower().Equals("service"))
                                 {
-                                    _sqlServerPasswordService = correctedPassword;
+                                    _sqlServerPasswordService = value;
                                 }
                                 else if (tbConfig.SelectedTab.Text.ToLower().Equals("website"))
                                 {
-                                    _sqlServerPasswordWebsite = correctedPassword;
+                                    _sqlServerPasswordWebsite = value;
                                 }
 
                                 cell[1].Value = "***";
@@ -2072,9 +2071,7 @@ namespace ObviVo
         {
             Cursor = Cursors.WaitCursor;
 
-            var result = DialogResult.None;
-
-            result = MessageBox.Show("Are you sure you want to restart?", "ObviVo", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            var result = MessageBox.Show("Are you sure you want to restart?", "ObviVo", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 
             if (result == DialogResult.Yes)
             {
