@@ -22,7 +22,6 @@ namespace ObviVo
     {
         /// <summary>
         /// Name of the connection string entry read and written in both files.
-        /// GetConnectionStringSection and the close handler repeat the literal.
         /// </summary>
         private static string _name = "ralvorix";
         /// <summary>
@@ -874,10 +873,7 @@ namespace ObviVo
         /// </summary>
         private void GetConnectionStringSection(Configuration config, DataGridView dgv, ref bool? isSql, bool isService = false)
         {
-            // Must match _name, which is used when saving.
-            const string name = "ralvorix";
-
-            var connectionStringSettings = config.ConnectionStrings.ConnectionStrings[name];
+            var connectionStringSettings = config.ConnectionStrings.ConnectionStrings[_name];
 
             if (connectionStringSettings == null)
             {
@@ -1166,8 +1162,8 @@ namespace ObviVo
         {
             // Reading ConnectionString from a protected section returns it decrypted, so both
             // sides of the comparison are plain text.
-            var sqlconnectionstringToCompareService = tbConfig.TabPages.ContainsKey("tpService") ? Init(_configServiceFilePath).ConnectionStrings.ConnectionStrings["ralvorix"].ConnectionString : string.Empty;
-            var sqlconnectionstringToCompareWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? Init(_configWebsiteFilePath).ConnectionStrings.ConnectionStrings["ralvorix"].ConnectionString : string.Empty;
+            var sqlconnectionstringToCompareService = tbConfig.TabPages.ContainsKey("tpService") ? Init(_configServiceFilePath).ConnectionStrings.ConnectionStrings[_name].ConnectionString : string.Empty;
+            var sqlconnectionstringToCompareWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? Init(_configWebsiteFilePath).ConnectionStrings.ConnectionStrings[_name].ConnectionString : string.Empty;
             var sqlconnectionstringToUseService = tbConfig.TabPages.ContainsKey("tpService")  ? _isSQLService.Value ? GetNewConnectionStringSQL(dgvConnectionstringService, _sqlServerPasswordService) : GetNewConnectionStringSQLCE(dgvConnectionstringService) : string.Empty;
             // A website tab never opened has no flag yet, and its empty grid gives an empty string.
             var sqlconnectionstringToUseWebsite = tbConfig.TabPages.ContainsKey("tpWebsite") ? _isSqlWebsite.GetValueOrDefault() ? GetNewConnectionStringSQL(dgvConnectionstringWebsite, _sqlServerPasswordWebsite) : GetNewConnectionStringSQLCE(dgvConnectionstringWebsite) : string.Empty;
