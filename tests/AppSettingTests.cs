@@ -7,7 +7,7 @@ namespace ObviVo.Tests
     public class AppSettingTests
     {
         [Fact]
-        public void J4_AddAnAppSettingAfterAnEmptyKeyIsShownAgain()
+        public void AddAnAppSettingAfterAnEmptyKeyIsShownAgain()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {
@@ -20,7 +20,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J4_AKeyAlreadyInTheListIsRefusedInAnyCase()
+        public void AKeyAlreadyInTheListIsRefusedInAnyCase()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {
@@ -32,7 +32,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J5_EditAnAppSettingButNotTheKeyOfARequiredOne()
+        public void EditAnAppSettingButNotTheKeyOfARequiredOne()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0", "PollInterval=30"), null))
             {
@@ -51,7 +51,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J5_APasswordIsQuotedAndKeptOutOfTheGrid()
+        public void APasswordIsQuotedAndKeptOutOfTheGrid()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0", "Password=x"), null))
             {
@@ -64,7 +64,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J6_DeleteAnAppSettingAfterYesButNotARequiredOne()
+        public void DeleteAnAppSettingAfterYesButNotARequiredOne()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0", "PollInterval=30"), null))
             {
@@ -82,7 +82,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J7_ResetLeavesExactlyTheDefaultsOfEachTab()
+        public void ResetLeavesExactlyTheDefaultsOfEachTab()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=1", "PollInterval=30"), Config(CompactString, Compact, "DirectoryJS=js/", "Theme=dark")))
             {

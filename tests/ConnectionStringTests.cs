@@ -14,7 +14,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J8_AddAKeywordFromTheUnusedOnesAndSaveIt()
+        public void AddAKeywordFromTheUnusedOnesAndSaveIt()
         {
             using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), null))
             {
@@ -37,7 +37,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J8_IntegratedSecurityTrueRemovesUserIDAndPasswordAndFalseAddsThemBack()
+        public void IntegratedSecurityTrueRemovesUserIDAndPasswordAndFalseAddsThemBack()
         {
             using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), null))
             {
@@ -53,7 +53,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J9_EditAKeywordAndSaveIt()
+        public void EditAKeywordAndSaveIt()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {
@@ -74,7 +74,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J10_DeleteAKeywordAfterYesButNotARequiredOne()
+        public void DeleteAKeywordAfterYesButNotARequiredOne()
         {
             using (var editor = new Editor(Config(SqlString + ";Connect Timeout=30", SqlClient, "Debug=0"), null))
             {

@@ -23,7 +23,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J15_FileExportWritesTheXmlOfBothConfigs()
+        public void FileExportWritesTheXmlOfBothConfigs()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), Config(CompactString, Compact, "DirectoryJS=js/")))
             {
@@ -38,7 +38,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J16_ExportButtonWritesTheGridsWithoutThePassword()
+        public void ExportButtonWritesTheGridsWithoutThePassword()
         {
             using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), Config(SqlString, SqlClient, "DirectoryJS=js/")))
             {
@@ -54,7 +54,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J18_ImportReplacesTheAppSettingsOfTheFirstTab()
+        public void ImportReplacesTheAppSettingsOfTheFirstTab()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0", "PollInterval=30"), null))
             {
@@ -69,7 +69,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J18_AFileWithoutExportDebugIsReportedAndNothingImported()
+        public void AFileWithoutExportDebugIsReportedAndNothingImported()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {
@@ -84,7 +84,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J19_HelpHandsTheAddressToTheBrowser()
+        public void HelpHandsTheAddressToTheBrowser()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {
@@ -113,7 +113,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J17_FileExitClosesTheEditor()
+        public void FileExitClosesTheEditor()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), null))
             {

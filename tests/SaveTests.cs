@@ -49,7 +49,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J11_SaveWarnsOfADifferentDataSourceAndWritesBothFiles()
+        public void SaveWarnsOfADifferentDataSourceAndWritesBothFiles()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), Config(OtherCompactString, Compact, "DirectoryJS=js/")))
             {
@@ -65,7 +65,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J11_EachFileIsSavedAndComparedOnCloseWithItsOwnProvider()
+        public void EachFileIsSavedAndComparedOnCloseWithItsOwnProvider()
         {
             using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), Config(CompactString, Compact)))
             {
@@ -82,7 +82,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J11_NoToTheWarningSavesNothing()
+        public void NoToTheWarningSavesNothing()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), Config(OtherCompactString, Compact, "DirectoryJS=js/")))
             {
@@ -94,7 +94,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J12_SaveAndRestartAsksSavesAndRestartsTheService()
+        public void SaveAndRestartAsksSavesAndRestartsTheService()
         {
             WithService(service =>
             {
@@ -112,7 +112,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J13_FileSaveWritesBothFilesWithTheEdits()
+        public void FileSaveWritesBothFilesWithTheEdits()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), Config(OtherCompactString, Compact)))
             {
@@ -127,7 +127,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J14_FileSaveAndRestartSavesTheServiceAndRestartsIt()
+        public void FileSaveAndRestartSavesTheServiceAndRestartsIt()
         {
             WithService(service =>
             {
@@ -147,7 +147,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J20_CloseAsksAboutUnsavedChangesAndRemindsToRestartAfterASave()
+        public void CloseAsksAboutUnsavedChangesAndRemindsToRestartAfterASave()
         {
             using (var editor = new Editor(Config(CompactString, Compact, "Debug=0"), Config(CompactString, Compact)))
             {

@@ -14,7 +14,7 @@ namespace ObviVo.Tests
         public const string SqlString = "Data Source=localhost;Initial Catalog=ralvorixdb;Persist Security Info=False;User ID=ralvorix;Password=Secret1";
 
         [Fact]
-        public void J2_OpenASqlClientConfigTestsItAndHidesThePassword()
+        public void OpenASqlClientConfigTestsItAndHidesThePassword()
         {
             using (var editor = new Editor(Config(SqlString, SqlClient, "Debug=0"), null))
             {
@@ -25,7 +25,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J21_AnUnknownDatabaseIsReportedAndStopsTheSave()
+        public void AnUnknownDatabaseIsReportedAndStopsTheSave()
         {
             using (var editor = new Editor(Config(SqlString.Replace("ralvorixdb", "nodb"), SqlClient, "Debug=0"), null, Reply(System.Windows.Forms.DialogResult.OK)))
             {
@@ -41,7 +41,7 @@ namespace ObviVo.Tests
         }
 
         [Fact]
-        public void J21_ARefusedLoginIsReported()
+        public void ARefusedLoginIsReported()
         {
             using (var editor = new Editor(Config(SqlString.Replace("Secret1", "Wrong"), SqlClient, "Debug=0"), null, Reply(System.Windows.Forms.DialogResult.OK)))
             {
