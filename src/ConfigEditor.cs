@@ -851,13 +851,13 @@ namespace ObviVo
         {
             var newChild = currentConfig.CreateElement("add");
 
-            var xmlAttribute = currentConfig.CreateAttribute("key");
-            xmlAttribute.Value = key;
-            var xmlAttribute1 = currentConfig.CreateAttribute("value");
-            xmlAttribute1.Value = value;
+            var keyAttribute = currentConfig.CreateAttribute("key");
+            keyAttribute.Value = key;
+            var valueAttribute = currentConfig.CreateAttribute("value");
+            valueAttribute.Value = value;
 
-            newChild.Attributes.Append(xmlAttribute);
-            newChild.Attributes.Append(xmlAttribute1);
+            newChild.Attributes.Append(keyAttribute);
+            newChild.Attributes.Append(valueAttribute);
 
             // With no appSettings section the element is dropped, and only the grid holds the
             // setting.
@@ -2204,16 +2204,16 @@ namespace ObviVo
                             var key = string.Empty;
                             var value = string.Empty;
 
-                            foreach (XmlElement item2 in item.ChildNodes)
+                            foreach (XmlElement child in item.ChildNodes)
                             {
-                                if (item2.Name.Equals("key"))
+                                if (child.Name.Equals("key"))
                                 {
-                                    key = item2.InnerText;
+                                    key = child.InnerText;
                                 }
 
-                                if (item2.Name.Equals("value"))
+                                if (child.Name.Equals("value"))
                                 {
-                                    value = item2.InnerText;
+                                    value = child.InnerText;
                                 }
                             }
 
